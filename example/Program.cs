@@ -163,7 +163,8 @@ public static class Host
                 Make(words[1], 0, 0, 0).AddComponent(typeof(Cube).Assembly.GetType(words[2], true)).transform.position = At(words, 3);
                 break;
             case "select":
-                foreach (MonoBehaviour behaviour in Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.gameObject == Find(words[1])))
+                GameObject selected = Find(words[1]);
+                foreach (MonoBehaviour behaviour in Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.gameObject == selected))
                 {
                     Send(behaviour, "OnDrawGizmosSelected");
                 }
