@@ -12,7 +12,7 @@ using Object = UnityEngine.Object;
 
 public static class Host
 {
-    const string Usage = "commands: frames N [AXIS=VALUE ...] [BUTTON ...] | click METHOD | put NAME X Y Z | add NAME SCRIPT X Y Z | select NAME";
+    const string Usage = "commands: frames N [deltaTime=SECONDS] [AXIS=VALUE ...] [BUTTON ...] | click METHOD | put NAME X Y Z | add NAME SCRIPT X Y Z | select NAME";
     static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
     public static bool quit;
 
@@ -51,6 +51,7 @@ public static class Host
         {
             Object.Destroy(gameObject);
         }
+        Object.EndFrame();
         if (scene == "Menu")
         {
             var menu = Make("Menu", 0, 0, 0).AddComponent<menuScript>();
@@ -99,8 +100,8 @@ public static class Host
 
     public static GameObject Find(string name) => Object.FindObjectsOfType<GameObject>().First(gameObject => gameObject.name == name);
 
-    /// <summary>Each frame, with those axes and buttons held: Start once on each new behaviour, then FixedUpdate on all,
-    /// then Update on all.</summary>
+    /// <summary>Each frame, with those axes and buttons held: Start once on each new behaviour, then FixedUpdate on all
+    /// once per physics step of 0.02 s in the frame, then Update on all; destroyed objects go at the frame's end.</summary>
     static void Frames(int count, IEnumerable<string> held)
     {
         foreach (string input in held)
@@ -115,10 +116,11 @@ public static class Host
                 Input.buttons.Add(input);
             }
         }
-        Time.deltaTime = 0.02f;
+        Time.deltaTime = Input.axes.Remove("deltaTime", out float frame) ? frame : 0.02f;
         for (int i = 0; i < count; i++)
         {
-            foreach (string message in new[] { "Start", "FixedUpdate", "Update" })
+            int steps = (int)MathF.Round(Time.deltaTime / 0.02f);
+            foreach (string message in new[] { "Start" }.Concat(Enumerable.Repeat("FixedUpdate", steps)).Append("Update"))
             {
                 foreach (MonoBehaviour behaviour in Object.FindObjectsOfType<MonoBehaviour>())
                 {
@@ -128,6 +130,7 @@ public static class Host
                     }
                 }
             }
+            Object.EndFrame();
         }
         Input.axes.Clear();
         Input.buttons.Clear();

@@ -11,9 +11,9 @@ public class Camera : MonoBehaviour
 
     private void RotateUpwards()
     {
-        // Rotating the offset from refref about world X turns the camera around refref, not around
+        // Rotating the offset from refref about the camera's left axis turns it around refref, not around
         // its own pivot; the negative angle tilts one way and RotateDownwards uses the positive.
-        Quaternion camAngle = Quaternion.AngleAxis(-speed * Time.deltaTime, Vector3.left);
+        Quaternion camAngle = Quaternion.AngleAxis(-speed * Time.deltaTime, -transform.right);
         Vector3 relativePos = transform.position - refref.transform.position;
         relativePos = camAngle * relativePos;
         transform.position = refref.transform.position + relativePos;
@@ -22,7 +22,7 @@ public class Camera : MonoBehaviour
 
     private void RotateDownwards()
     {
-        Quaternion camAngle = Quaternion.AngleAxis(speed * Time.deltaTime, Vector3.left);
+        Quaternion camAngle = Quaternion.AngleAxis(speed * Time.deltaTime, -transform.right);
         Vector3 relativePos = transform.position - refref.transform.position;
         relativePos = camAngle * relativePos;
         transform.position = refref.transform.position + relativePos;

@@ -40,7 +40,7 @@ public class Credits : MonoBehaviour
         TextMesh text = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
         text.text = creditCount.ToString();
 
-        if (maxPrizes == Hole.GetPrizeCount())
+        if (maxPrizes <= Hole.GetPrizeCount())
         {
             win = 1;
         }

@@ -45,6 +45,7 @@ public class Cube : MonoBehaviour
         }
         if (timeDescent > 2.5)
         {
+            transform.Translate(0f, descendSpeed * (timeDescent - 2.5f), 0f);
             timeDescent = -1;
             timeWait = 0;
         }
@@ -66,6 +67,7 @@ public class Cube : MonoBehaviour
         }
         if (timeRetract > 2.5)
         {
+            transform.Translate(0f, -descendSpeed * (timeRetract - 2.5f), 0f);
             timeRetract = -1;
             hookMoving = 0;
         }

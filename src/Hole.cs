@@ -44,8 +44,9 @@ public class Hole : MonoBehaviour
             {
                 increaseCredits++;
                 nrPrizes++;
-                // Destroy takes effect at end of frame; the object's counters have already been
-                // bumped once for this sweep.
+                // Destroy takes effect at end of frame, so the collider is switched off at once to keep
+                // the frame's later physics steps from counting it again.
+                item.enabled = false;
                 Destroy(item.gameObject);
             }
         }

@@ -119,7 +119,8 @@ public class GameTests
         {
             Host.Run($"put Prize{i} 3.5 -2.5 4");
         }
-        Host.Run("frames 1");
+        // A slow frame runs three physics steps before the delivered prizes are gone.
+        Host.Run("frames 1 deltaTime=0.06");
         Assert.Equal("40", CreditsText());
         Assert.True(Enabled("WinScreen"));
     }
@@ -157,6 +158,11 @@ public class GameTests
         Assert.True((forward + moved * (1 / moved.magnitude)).magnitude < 0.001f);
         Host.Run("frames 100 Horizontal=0.4 Vertical=-0.4");
         Assert.Equal(moved, Position("Main Camera"));
+        // A quarter turn round the machine, then a tilt still raises the camera.
+        Host.Run("frames 3000 Horizontal=1");
+        float height = Position("Main Camera").y;
+        Host.Run("frames 100 Vertical=1");
+        Assert.True(Math.Abs(Position("Main Camera").y - height) > 0.3f);
     }
 
     [Fact]

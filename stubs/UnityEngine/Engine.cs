@@ -24,9 +24,9 @@ namespace UnityEngine
 
     public static class Physics
     {
-        /// <summary>A collider is its object's point: those of the live objects strictly within radius of position.</summary>
+        /// <summary>A collider is its object's point: the enabled ones of the live objects strictly within radius of position.</summary>
         public static Collider[] OverlapSphere(Vector3 position, float radius) =>
-            Object.FindObjectsOfType<Collider>().Where(collider => (collider.transform.position - position).magnitude < radius).ToArray();
+            Object.FindObjectsOfType<Collider>().Where(collider => collider.enabled && (collider.transform.position - position).magnitude < radius).ToArray();
     }
 
     public static class Gizmos

@@ -10,8 +10,15 @@ namespace UnityEngine
     {
         public virtual string name { get; set; }
 
-        /// <summary>Takes the object out of the scene.</summary>
-        public static void Destroy(Object obj) => GameObject.scene.Remove(obj as GameObject);
+        /// <summary>Takes the object out of the scene when the frame ends.</summary>
+        public static void Destroy(Object obj) => GameObject.destroyed.Add(obj as GameObject);
+
+        /// <summary>The end of a frame, which the host calls: destroyed objects leave the scene.</summary>
+        public static void EndFrame()
+        {
+            GameObject.scene.RemoveAll(GameObject.destroyed.Contains);
+            GameObject.destroyed.Clear();
+        }
 
         /// <summary>The scene's live objects of type T, game objects and components alike, in the order they were made.</summary>
         public static T[] FindObjectsOfType<T>() where T : Object =>
@@ -20,7 +27,7 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        internal static readonly List<GameObject> scene = new List<GameObject>();
+        internal static readonly List<GameObject> scene = new List<GameObject>(), destroyed = new List<GameObject>();
         internal readonly List<Component> components = new List<Component>();
 
         public GameObject(string name)
@@ -66,6 +73,7 @@ namespace UnityEngine
     {
         public Vector3 position { get; set; }
         public Quaternion rotation { get; set; } = Quaternion.identity;
+        public Vector3 right => rotation * new Vector3(1, 0, 0);
 
         public void Translate(float x, float y, float z) => position += rotation * new Vector3(x, y, z);
         public void Rotate(float xAngle, float yAngle, float zAngle) => rotation *= Quaternion.Euler(xAngle, yAngle, zAngle);
@@ -88,6 +96,7 @@ namespace UnityEngine
 
     public class Collider : Component
     {
+        public bool enabled { get; set; } = true;
     }
 
     public class Rigidbody : Component
