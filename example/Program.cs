@@ -117,10 +117,11 @@ public static class Host
             }
         }
         Time.deltaTime = Input.axes.Remove("deltaTime", out float frame) ? frame : 0.02f;
+        int steps = (int)MathF.Round(Time.deltaTime / 0.02f);
+        string[] messages = new[] { "Start" }.Concat(Enumerable.Repeat("FixedUpdate", steps)).Append("Update").ToArray();
         for (int i = 0; i < count; i++)
         {
-            int steps = (int)MathF.Round(Time.deltaTime / 0.02f);
-            foreach (string message in new[] { "Start" }.Concat(Enumerable.Repeat("FixedUpdate", steps)).Append("Update"))
+            foreach (string message in messages)
             {
                 foreach (MonoBehaviour behaviour in Object.FindObjectsOfType<MonoBehaviour>())
                 {
